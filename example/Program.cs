@@ -23,11 +23,11 @@ public static class Scene {
 
 	public static void Press (string line) {
 		string[] words = line.Split(' ');
-		ParseManager parse = GameObject.Find("Menu").GetComponent<ParseManager>();
 		if (words[0] == "retry") GameObject.Find("Retry").GetComponent<RetryInternet>().OnPress(true);
 		if (words[0] == "panel") GameObject.Find("Main Camera").GetComponent<InternetVerifier>().OpenPanel();
 		if (words[0] == "login") ParseUser.CurrentUser = new ParseUser();
 		if (words[0] == "save") {
+			ParseManager parse = GameObject.Find("Menu").GetComponent<ParseManager>();
 			parse.GetComponent<MenuManager>().money = int.Parse(words[1]);
 			parse.StartCoroutine(parse.SaveMoney());
 		}
