@@ -12,15 +12,17 @@ public class Jobs {
 	static string Shown (string label) => GameObject.Find(label).GetComponent<UILabel>().text;
 	static int Verif => PlayerPrefs.GetInt("verif");
 
+	static InternetVerifier Start (string url, bool mem = false) => Scene.Build(Url(url), Url("stubs/antipiracy"), mem);
+
 	static InternetVerifier Refused (string url, bool mem = false) {
-		InternetVerifier verifier = Scene.Build(Url(url), Url("stubs/antipiracy"), mem);
+		InternetVerifier verifier = Start(url, mem);
 		Until(() => verifier.cargaPlayerPref.piracy && Verif == 0);
 		return verifier;
 	}
 
 	[Fact]
 	public void StartApprovesThenAntiPiracyRevokes () {
-		CargaPlayerPref carga = Scene.Build(Url("README.md"), Url("stubs/antipiracy"), false).cargaPlayerPref;
+		CargaPlayerPref carga = Start("README.md").cargaPlayerPref;
 		Assert.True(carga.verifDone && Verif == 1 && Shown("LabelDebug") == "Internet Ok aprobado");
 		Until(() => carga.piracy && !carga.verifDone && Verif == 0 && Shown("LabelDebug") == "Internet Ok no aprobado");
 	}
