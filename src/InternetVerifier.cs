@@ -95,7 +95,7 @@ public class InternetVerifier : MonoBehaviour {
 	
 	public IEnumerator DebugMem(){
 		while(debugMemMode){
-			labelDebug.text = "VRAM: "+SystemInfo.graphicsMemorySize.ToString()+" MB / SysMem: "+SystemInfo.systemMemorySize.ToString();
+			labelDebug.text = "VRAM: "+SystemInfo.graphicsMemorySize+" MB / SysMem: "+SystemInfo.systemMemorySize;
 			yield return new WaitForSeconds(0.1f);
 		}
 	}

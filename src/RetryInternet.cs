@@ -12,7 +12,7 @@ public class RetryInternet : MonoBehaviour {
 	
 	public void OnPress (bool isPressed) {
 		pressed = isPressed;
-		if(isPressed == true){
+		if(isPressed){
 			StartCoroutine(antiPiracy.RetryInternet());
 		}
 	}
